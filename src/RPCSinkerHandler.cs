@@ -7,5 +7,10 @@ namespace ISBNetworkHealthUtility
     public class RPCSinkerHandler
     {
         public static event ShowMainUIDelegate ShowMainUIDelegateEvent;
+
+        public static void ShowMainUI()
+        {
+            ShowMainUIDelegateEvent?.Invoke();
+        }
     }
 }
