@@ -1,4 +1,6 @@
-using System.Collections.Generic;
+using System;
+using System.Collections.Concurrent;
+using System.IO;
 using Xunit;
 
 namespace ISBNetworkHealthUtility.Tests
@@ -8,9 +10,9 @@ namespace ISBNetworkHealthUtility.Tests
     /// </summary>
     public class JobTests
     {
-        private static List<string> Subscribe()
+        private static BlockingCollection<string> Subscribe()
         {
-            List<string> received = new List<string>();
+            BlockingCollection<string> received = new BlockingCollection<string>();
             ShowNotificationBalloonHandler.Init();
             TrayIconNotificationEventsClass events = ShowNotificationBalloonHandler.TrayIconNotificationEvents;
             events.USBNotificationEvent += strInfo => received.Add("USB " + strInfo);
@@ -19,17 +21,66 @@ namespace ISBNetworkHealthUtility.Tests
             return received;
         }
 
+        private static string StartServer()
+        {
+            string strPipe = Path.Combine(Path.GetTempPath(), "ISBNHU_RPC_" + Guid.NewGuid().ToString("N"));
+            Environment.SetEnvironmentVariable("ISBNHU_RPC_PIPE", strPipe);
+            Assert.True(RPCServerMgr.StartRPCServer());
+            return strPipe;
+        }
+
+        /// <summary>
+        /// Writes the calls into a server's pipe and waits for nCount of them to arrive.
+        /// </summary>
+        private static string[] Serve(string strCalls, BlockingCollection<string> received, int nCount)
+        {
+            string[] strArrived = new string[nCount];
+            File.WriteAllText(StartServer(), strCalls);
+            for (int i = 0; i < nCount; i++)
+            {
+                received.TryTake(out strArrived[i], 5000);
+            }
+            RPCServerMgr.StopRPCServer();
+            return strArrived;
+        }
+
         [Fact]
         public void ShowNotificationReachesOnlyTheEventNamedByItsType()
         {
-            List<string> received = Subscribe();
+            BlockingCollection<string> received = Subscribe();
             ShowNotificationBalloonHandler.ShowNotification("ISBNHU_USB_EVENT", "a");
             ShowNotificationBalloonHandler.ShowNotification("ISBNHU_AUTOUPDATE_EVENT", "b");
             ShowNotificationBalloonHandler.ShowNotification("ISBNHU_SECURITY_EVENT", "c");
             ShowNotificationBalloonHandler.ShowNotification("isbnhu_usb_event", "d");
             ShowNotificationBalloonHandler.ShowNotification("ISBNHU_OTHER_EVENT", "e");
             ShowNotificationBalloonHandler.ShowNotification(null, "f");
-            Assert.Equal(new[] { "USB a", "AutoUpdate b", "Security c" }, received);
+            Assert.Equal(new[] { "USB a", "AutoUpdate b", "Security c" }, received.ToArray());
+        }
+
+        [Fact]
+        public void NotificationsSentToTheServerReachTheirOwnEvents()
+        {
+            string strCalls = "FireEventNotification\tISBNHU_OTHER_EVENT\tx\n" +
+                "FireEventNotification\tISBNHU_USB_EVENT\tStick é\nFireEventNotification\tISBNHU_SECURITY_EVENT\t\n";
+            Assert.Equal(new[] { "USB Stick é", "Security " }, Serve(strCalls, Subscribe(), 2));
+        }
+
+        [Fact]
+        public void ShowMainUISentToTheServerReachesRPCSinkerHandler()
+        {
+            BlockingCollection<string> received = new BlockingCollection<string>();
+            RPCSinkerHandler.ShowMainUIDelegateEvent += () => received.Add("ShowMainUI");
+            Assert.Equal(new[] { "ShowMainUI" }, Serve("ShowMainUI\n", received, 1));
+        }
+
+        [Fact]
+        public void SecondStartFailsAndStopRemovesThePipe()
+        {
+            string strPipe = StartServer();
+            Assert.False(RPCServerMgr.StartRPCServer());
+            Assert.True(File.Exists(strPipe));
+            RPCServerMgr.StopRPCServer();
+            Assert.False(File.Exists(strPipe));
         }
     }
 }
