@@ -30,7 +30,7 @@ namespace ISBNetworkHealthUtility.Tests
         }
 
         /// <summary>
-        /// Writes the calls into a server's pipe and waits for nCount of them to arrive.
+        /// Sends the calls to a new server and waits for nCount to arrive.
         /// </summary>
         private static string[] Serve(string strCalls, BlockingCollection<string> received, int nCount)
         {
@@ -81,6 +81,18 @@ namespace ISBNetworkHealthUtility.Tests
             Assert.True(File.Exists(strPipe));
             RPCServerMgr.StopRPCServer();
             Assert.False(File.Exists(strPipe));
+        }
+
+        [Fact]
+        public unsafe void IsOpenTellsWhetherTheHelpWindowIsThere()
+        {
+            Help.s_hHelpWnd = null;
+            Assert.False(Help.IsOpen());
+            using (System.Windows.Forms.Form form = new System.Windows.Forms.Form())
+            {
+                Help.s_hHelpWnd = (HWND__*)form.Handle;
+                Assert.True(Help.IsOpen());
+            }
         }
     }
 }
