@@ -18,8 +18,7 @@ namespace ISBNetworkHealthUtility
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe static bool IsOpen()
         {
-            bool bRetVal = (0 != NativeMethods.IsWindow(s_hHelpWnd)) ? true : false;
-            return bRetVal;
+            return 0 != NativeMethods.IsWindow(s_hHelpWnd);
         }
     }
 }

@@ -10,8 +10,7 @@ namespace ISBNetworkHealthUtility
         [return: MarshalAs(UnmanagedType.U1)]
         public static bool StartRPCServer()
         {
-            bool bResult = NativeMethods.StartRPCServer();
-            return bResult;
+            return NativeMethods.StartRPCServer();
         }
 
         public static void StopRPCServer()
