@@ -21,14 +21,14 @@ namespace ISBNetworkHealthUtility
         /// </summary>
         public static void ShowNotification(string strEventType, string strEventInfo)
         {
-            if( 0 == string.Compare(strEventType, string.Format("{0}", Event.ISBNHUEventType.ISBNHU_USB_EVENT))) {
+            if( 0 == string.Compare(strEventType, Event.ISBNHUEventType.ISBNHU_USB_EVENT.ToString())) {
                 ShowUSBNotification(strEventInfo);
             }
-            else if (0 == string.Compare(strEventType, string.Format("{0}", Event.ISBNHUEventType.ISBNHU_AUTOUPDATE_EVENT)))
+            else if (0 == string.Compare(strEventType, Event.ISBNHUEventType.ISBNHU_AUTOUPDATE_EVENT.ToString()))
             {
                 ShowAutoUpdateNotification(strEventInfo);
             }
-            else if (0 == string.Compare(strEventType, string.Format("{0}", Event.ISBNHUEventType.ISBNHU_SECURITY_EVENT)))
+            else if (0 == string.Compare(strEventType, Event.ISBNHUEventType.ISBNHU_SECURITY_EVENT.ToString()))
             {
                 ShowSecurityAppNotification(strEventInfo);
             }            
